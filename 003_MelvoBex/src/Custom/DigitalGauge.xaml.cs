@@ -1,0 +1,17 @@
+using System.Windows.Controls;
+
+namespace MelvoBex.Custom
+{
+    /// <summary>
+    /// Interaction logic for DigitalGauge.xaml
+    /// </summary>
+    public partial class DigitalGauge : UserControl
+    {
+        public DigitalGauge()
+        {
+            // InitializeComponent loads DigitalGauge.xaml, whose grid is empty, so the control
+            // renders nothing yet.
+            InitializeComponent();
+        }
+    }
+}

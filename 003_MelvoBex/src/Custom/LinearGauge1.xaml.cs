@@ -1,0 +1,16 @@
+using System.Windows.Controls;
+
+namespace MelvoBex.Custom
+{
+    /// <summary>
+    /// Interaction logic for LinearGauge1.xaml
+    /// </summary>
+    public partial class LinearGauge1 : UserControl
+    {
+        public LinearGauge1()
+        {
+            // InitializeComponent loads LinearGauge1.xaml; its grid is empty, so nothing is drawn.
+            InitializeComponent();
+        }
+    }
+}

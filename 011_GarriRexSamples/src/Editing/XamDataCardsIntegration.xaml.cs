@@ -1,0 +1,38 @@
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Ink;
+using System.Windows.Media.Animation;
+using Infragistics.Controls.Editors;
+using Infragistics.Windows.DataPresenter;
+using Infragistics.Windows.Editors;
+using Infragistics.Windows.Editors.Events;
+using Infragistics.Samples.Shared.Models;
+using Infragistics.Samples.Shared.Services;
+using Infragistics.Windows.Helpers;
+using GarriRex.Samples.DataModel;
+using System.Windows.Markup;
+using System.Windows.Media.Effects;
+
+namespace GarriRex.Samples.Editing
+{
+    /// <summary>
+	/// Interaction logic for XamDataCardsIntegration.xaml
+	/// </summary>
+	public partial class XamDataCardsIntegration : Infragistics.Samples.Framework.SampleContainer
+    {
+        #region Constructor
+
+        /// <summary>
+        /// Builds the page from its XAML. The named XamDataCards control exists only after
+        /// InitializeComponent has run, so any code that touches it must come after this call.
+        /// </summary>
+        public XamDataCardsIntegration()
+        {
+            // Loads the markup that creates xamDataCards1 inside LayoutRoot; skipping this leaves
+            // the sample container with no content.
+            InitializeComponent();
+        }        
+
+        #endregion
+    }
+}
