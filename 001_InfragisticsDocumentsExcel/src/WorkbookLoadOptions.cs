@@ -17,7 +17,7 @@ namespace Infragistics.Documents.Excel
         /// <param name="openPassword">Sets the Workbook.Password property</param>
         /// <param name="packageFactory">Defines the PackageFactory to use for Excel 2007 workbook</param>
         public WorkbookLoadOptions( string openPassword, Infragistics.Documents.Core.Packaging.IPackageFactory packageFactory = null )
-            : base( packageFactory )
+            : this( packageFactory )
         {
             OpenPassword = openPassword;
         }
@@ -29,7 +29,7 @@ namespace Infragistics.Documents.Excel
         /// <param name="packageFactory">Defines the PackageFactory to use for Excel 2007 workbook</param>
         /// <param name="verifyExcel2007Xml">Defines whether we want to verify the Excel 2007 xml values according to OPC (Open Packaging Conventions) and ECMA-376 (spec) rules.</param>
         public WorkbookLoadOptions( System.Security.SecureString openPasswordSecure, Infragistics.Documents.Core.Packaging.IPackageFactory packageFactory = null, bool verifyExcel2007Xml = true )
-            : base( packageFactory )
+            : this( packageFactory )
         {
             OpenPasswordSecure = openPasswordSecure;
         }

@@ -1,0 +1,4 @@
+using System.Runtime.CompilerServices;
+
+[assembly: InternalsVisibleTo( "Program.Tests" )]
+[assembly: InternalsVisibleTo( "LibraryExample" )]
