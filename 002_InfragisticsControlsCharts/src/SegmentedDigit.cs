@@ -6,6 +6,7 @@ using System.Windows.Data;
 using System.Windows.Media;
 using System.Windows.Media.Animation;
 using System.Windows.Shapes;
+using Infragistics.Controls.Charts.Util;
 
 namespace Infragistics.Controls.Charts
 {
