@@ -14,6 +14,7 @@ namespace Program.Tests
         public static IEnumerable<object[]> Tables()
         {
             yield return new object[] { typeof(VelleNia.Resources.WordStrings) };
+            yield return new object[] { typeof(GarriRex.Resources.PropertyGridStrings) };
         }
 
         [Theory]

@@ -1,4 +1,3 @@
-using Infragistics.Windows.Ribbon.Internal;
 using Infragistics.Windows.Ribbon;
 
 namespace EltaNo.Samples.Display

@@ -4,7 +4,6 @@ namespace EltaNo.Samples.Display
     using System.Windows;
     using System.Windows.Controls;
     using Infragistics.Windows.Ribbon;
-    using Infragistics.Windows.Ribbon.Internal;
 
 	/// <summary>
 	/// <b><u>DEFINING THE COMPLETE CUSTOM TOOL</u></b><br />

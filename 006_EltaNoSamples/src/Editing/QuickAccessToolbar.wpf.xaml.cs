@@ -1,7 +1,6 @@
 using System.Windows;
 using System.Windows.Controls;
 using Infragistics.Samples.Framework;
-using Infragistics.Windows;
 using Infragistics.Windows.Ribbon;
 
 namespace EltaNo.Samples.Editing

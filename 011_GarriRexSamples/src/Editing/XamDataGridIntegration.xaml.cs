@@ -4,14 +4,11 @@ using System.Windows.Ink;
 using System.Windows.Media.Animation;
 using Infragistics.Controls.Editors;
 using Infragistics.Windows.DataPresenter;
-using Infragistics.Windows.Editors;
-using Infragistics.Windows.Editors.Events;
 using Infragistics.Samples.Shared.Models;
-using Infragistics.Samples.Shared.Services;
-using Infragistics.Windows.Helpers;
 using GarriRex.Samples.DataModel;
 using System.Windows.Markup;
 using System.Windows.Media.Effects;
+using System.Threading;
 
 namespace GarriRex.Samples.Editing
 {
@@ -25,11 +22,17 @@ namespace GarriRex.Samples.Editing
 		/// <summary>
 		/// Builds the page from its XAML. The named XamDataGrid control exists only after
 		/// InitializeComponent has run, so any code that touches it must come after this call.
+		/// It then shows the employees of a sample organization.
 		/// </summary>
 		public XamDataGridIntegration()
 		{
 			// required to initialize variables
 			this.InitializeComponent();
+			// Only ja-JP, in any letter case, selects the JA types, as on the sibling pages.
+			if (Thread.CurrentThread.CurrentCulture.Name.ToLower() == "ja-jp")
+				this.xamDataGrid1.DataSource = new OrganizationJA().Employees;
+			else
+				this.xamDataGrid1.DataSource = new OrganizationEN().Employees;
 		}
 
 		#endregion 

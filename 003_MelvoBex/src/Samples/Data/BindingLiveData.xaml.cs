@@ -2,6 +2,7 @@ using System;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Threading;
+using Infragistics.Controls.Charts;
 using Infragistics.Samples.Framework;
 
 namespace MelvoBex.Samples.Data
@@ -31,11 +32,14 @@ namespace MelvoBex.Samples.Data
         #region Methods
 
         /// <summary>
-        /// Runs on the UI thread once per second; the handler is empty, so the displays never
-        /// change.
+        /// Runs on the UI thread once per second and shows a new random wind speed and
+        /// temperature.
         /// </summary>
         void OnTimerTick(object sender, EventArgs e)
         {
+            // Two digits each, e.g. "07": wind 0-99 km/h, temperature 10-35 degrees.
+            this.spdGauge.Text = _rnd.Next(0, 100).ToString("00");
+            this.tmpGauge.Text = _rnd.Next(10, 36).ToString("00");
         } // OnTimerTick
 
         void InitTimer()
@@ -49,6 +53,15 @@ namespace MelvoBex.Samples.Data
 
         void InitGauge()
         {
+            // The captions hold letters, which only fourteen segments draw; the readings are
+            // digits in seven segments. The first reading is shown at once, not after a second.
+            this.spdDisplay.SegmentMode = SegmentMode.FourteenSegment;
+            this.spdDisplay.Text = "WIND";
+            this.tmpDisplay.SegmentMode = SegmentMode.FourteenSegment;
+            this.tmpDisplay.Text = "TEMP";
+            this.spdGauge.SegmentMode = SegmentMode.SevenSegment;
+            this.tmpGauge.SegmentMode = SegmentMode.SevenSegment;
+            OnTimerTick(this, EventArgs.Empty);
         } // InitGauge
 
         #endregion // Methods
