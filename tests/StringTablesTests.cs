@@ -14,7 +14,10 @@ namespace Program.Tests
         public static IEnumerable<object[]> Tables()
         {
             yield return new object[] { typeof(VelleNia.Resources.WordStrings) };
+            yield return new object[] { typeof(FenmeVex.Resources.OutlookBarStrings) };
             yield return new object[] { typeof(GarriRex.Resources.PropertyGridStrings) };
+            yield return new object[] { typeof(VeldaVik.Resources.InputStrings) };
+            yield return new object[] { typeof(EltaNo.Resources.RibbonStrings) };
         }
 
         [Theory]

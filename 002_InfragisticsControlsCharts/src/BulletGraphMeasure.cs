@@ -116,15 +116,12 @@ namespace Infragistics.Controls.Charts
 
 		/// <summary>
 		/// Adds an animation of the shown value from <paramref name="from"/> to <paramref name="to"/>
-		/// to the storyboard; the caller begins it.
+		/// to the storyboard; the caller begins it, replacing any animation still running on it.
 		/// </summary>
 		internal void StartAnimation(Storyboard storyboard, DoubleAnimation animation, double from, double to)
 		{
 			animation.From = from;
 			animation.To = to;
-			// Once finished, the end value becomes the base value, so stopping the storyboard later
-			// leaves the measure where it is.
-			animation.Completed += delegate { this.SetValue(AnimatedValueProperty, to); };
 			Storyboard.SetTarget(animation, this);
 			Storyboard.SetTargetProperty(animation, new PropertyPath(AnimatedValueProperty));
 			storyboard.Children.Add(animation);
@@ -157,6 +154,8 @@ namespace Infragistics.Controls.Charts
 		/// </summary>
 		internal override void UpdatePosition(GaugeScaleBase scale)
 		{
+			// A finished animation holds its end value until it is removed.
+			this.BeginAnimation(AnimatedValueProperty, null);
 			this.SetValue(AnimatedValueProperty, this.Value);
 			this.OnAnimatedValueChanged();
 		}

@@ -1119,7 +1119,7 @@ namespace Infragistics.Controls.Maps
             switch (ea.Action)
             {
                 case FastItemsSourceEventAction.ItemChanged:
-                    var changedChild = this.ChildItems[ea.Position];
+                    var changedChild = this.ChildItems[this.GetItemsSourceStartIndex(sourceFastItemsSource) + ea.Position];
                     var nodeLayout = changedChild.NodeLayout;
                     // When the changed property is one the child reads its own children from, the
                     // child drops that nested source and its nodes and rebuilds them.

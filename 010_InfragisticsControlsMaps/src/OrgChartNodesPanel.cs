@@ -580,7 +580,7 @@ namespace Infragistics.Controls.Maps
                 scale * overviewPlusDetailPane.Window.X,
                 scale * overviewPlusDetailPane.Window.Y,
                 OrgChart.WindowRect.Width,
-                OrgChart.WindowRect.Width);
+                OrgChart.WindowRect.Height);
             context.WindowRect = overviewPlusDetailPane.Window;
             context.Scale = scale;
             context.Bitmap = new RenderTargetBitmap(width, height, 96, 96, PixelFormats.Default);

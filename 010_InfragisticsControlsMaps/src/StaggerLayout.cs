@@ -5,7 +5,6 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using Infragistics.Controls.Primitives;
-using Infragistics.Shared;
 using Infragistics.Controls;
 using Infragistics.Collections;
 
@@ -194,7 +193,7 @@ namespace Infragistics.Controls.Maps
             return item.AccumulatedSize != oldSize;
         }
 
-        public override bool RenderWindowContent(OrgChartNode root, Layout.RenderContext context)
+        public override bool RenderWindowContent(OrgChartNode root, RenderContext context)
         {
             // A node with an empty accumulated size has no layout to render.
             if (root.AccumulatedSize.IsEmpty)
