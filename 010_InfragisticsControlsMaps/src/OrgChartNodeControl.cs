@@ -33,13 +33,6 @@ namespace Infragistics.Controls.Maps
             DefaultStyleKeyProperty.OverrideMetadata(typeof(OrgChartNodeControl), new FrameworkPropertyMetadata(typeof(OrgChartNodeControl)));
         }
 
-        /// <summary>
-        /// Initializes a new instance of the <see cref="OrgChartNodeControl"/> class.
-        /// </summary>
-        public OrgChartNodeControl()
-        {
-        }
-
         #endregion Constructors
 
         #region Properties

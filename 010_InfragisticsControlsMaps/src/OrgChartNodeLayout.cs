@@ -10,17 +10,12 @@ namespace Infragistics.Controls.Maps
     /// </summary>
     public class OrgChartNodeLayout : FrameworkElement
     {
-        #region Constructor
+        #region Members
 
-        /// <summary>
-        /// Initializes a new instance of the <see cref="OrgChartNodeLayout"/> class.
-        /// </summary>
-        public OrgChartNodeLayout()
-        {
-            this.NodeLayouts = new OrgChartNodeLayoutCollection();
-        }
+        // Read-only without a setter, so that markup adds to it.
+        private readonly OrgChartNodeLayoutCollection _nodeLayouts = new OrgChartNodeLayoutCollection();
 
-        #endregion Constructor
+        #endregion Members
 
         #region Properties
 
@@ -32,7 +27,8 @@ namespace Infragistics.Controls.Maps
         public static readonly DependencyProperty KeyProperty = DependencyProperty.Register("Key", typeof(string), typeof(OrgChartNodeLayout), new PropertyMetadata(null));
 
         /// <summary>
-        /// Gets or sets the name of the child collection property of the parent's data whose items this layout shows.
+        /// Gets or sets the name of the child collection property of the parent's data whose items this
+        /// layout shows.
         /// </summary>
         public string Key
         {
@@ -50,7 +46,8 @@ namespace Infragistics.Controls.Maps
         public static readonly DependencyProperty TargetTypeNameProperty = DependencyProperty.Register("TargetTypeName", typeof(string), typeof(OrgChartNodeLayout), new PropertyMetadata(null));
 
         /// <summary>
-        /// Gets or sets the short name of the data type this layout shows, used by the chart's global node layouts.
+        /// Gets or sets the short name of the data type this layout shows, used by the chart's global
+        /// node layouts.
         /// </summary>
         public string TargetTypeName
         {
@@ -68,7 +65,8 @@ namespace Infragistics.Controls.Maps
         public static readonly DependencyProperty ExcludePropertiesProperty = DependencyProperty.Register("ExcludeProperties", typeof(string), typeof(OrgChartNodeLayout), new PropertyMetadata(null));
 
         /// <summary>
-        /// Gets or sets the names, separated by commas or spaces, of the collection properties that give no child nodes, used with global node layouts.
+        /// Gets or sets the names, separated by commas or spaces, of the collection properties that
+        /// give no child nodes, used with global node layouts.
         /// </summary>
         public string ExcludeProperties
         {
@@ -86,7 +84,8 @@ namespace Infragistics.Controls.Maps
         public static readonly DependencyProperty DisplayMemberPathProperty = DependencyProperty.Register("DisplayMemberPath", typeof(string), typeof(OrgChartNodeLayout), new PropertyMetadata(null));
 
         /// <summary>
-        /// Gets or sets the path of the data property shown as the content of a node without an item template.
+        /// Gets or sets the path of the data property shown as the content of a node without an item
+        /// template.
         /// </summary>
         public string DisplayMemberPath
         {
@@ -122,7 +121,8 @@ namespace Infragistics.Controls.Maps
         public static readonly DependencyProperty NodeStyleProperty = DependencyProperty.Register("NodeStyle", typeof(Style), typeof(OrgChartNodeLayout), new PropertyMetadata(null));
 
         /// <summary>
-        /// Gets or sets the style of the nodes' controls; a node's own style comes first, the chart's comes after.
+        /// Gets or sets the style of the nodes' controls; a node's own style comes first, the chart's
+        /// comes after.
         /// </summary>
         public Style NodeStyle
         {
@@ -176,7 +176,8 @@ namespace Infragistics.Controls.Maps
         public static readonly DependencyProperty ToolTipContentTemplateProperty = DependencyProperty.Register("ToolTipContentTemplate", typeof(DataTemplate), typeof(OrgChartNodeLayout), new PropertyMetadata(null));
 
         /// <summary>
-        /// Gets or sets the template of a node's tooltip, applied to the node's data; it wins over the tooltip path.
+        /// Gets or sets the template of a node's tooltip, applied to the node's data; it wins over the
+        /// tooltip path.
         /// </summary>
         public DataTemplate ToolTipContentTemplate
         {
@@ -228,7 +229,10 @@ namespace Infragistics.Controls.Maps
         /// Gets the layouts of the children of this layout's nodes, keyed by the child collection
         /// property of the nodes' data.
         /// </summary>
-        public OrgChartNodeLayoutCollection NodeLayouts { get; private set; }
+        public OrgChartNodeLayoutCollection NodeLayouts
+        {
+            get { return this._nodeLayouts; }
+        }
 
         #endregion NodeLayouts
 

@@ -31,13 +31,6 @@ namespace Infragistics.Controls.Primitives
             DefaultStyleKeyProperty.OverrideMetadata(typeof(OverviewPlusDetailPane), new FrameworkPropertyMetadata(typeof(OverviewPlusDetailPane)));
         }
 
-        /// <summary>
-        /// Initializes a new instance of the <see cref="OverviewPlusDetailPane"/> class.
-        /// </summary>
-        public OverviewPlusDetailPane()
-        {
-        }
-
         #endregion Constructors
 
         #region Events

@@ -33,6 +33,10 @@ namespace Infragistics.Controls.Maps
         private bool _isSaveOriginPending;
         private bool _isArranging;
 
+        // Read-only without a setter, so that markup adds to them.
+        private readonly OrgChartNodeLayoutCollection _nodeLayouts = new OrgChartNodeLayoutCollection();
+        private readonly OrgChartNodeLayoutCollection _globalNodeLayouts = new OrgChartNodeLayoutCollection();
+
         #endregion Members
 
         #region Constructors
@@ -51,9 +55,7 @@ namespace Infragistics.Controls.Maps
             this.RootNode = new OrgChartNode() { Level = 0, OrgChart = this };
             this.NodeLayoutManager = new OrgChartNodeLayoutManager(this);
             this.SelectedNodes = new SelectedOrgChartNodesCollection(this);
-            this.NodeLayouts = new OrgChartNodeLayoutCollection();
             this.NodeLayouts.CollectionChanged += this.OnNodeLayoutsCollectionChanged;
-            this.GlobalNodeLayouts = new OrgChartNodeLayoutCollection();
             this.GlobalNodeLayouts.CollectionChanged += this.OnNodeLayoutsCollectionChanged;
             this.RootNodeLayout = new OrgChartNodeLayout();
             this.Layout = new OrthogonalLayout(this);
@@ -132,7 +134,8 @@ namespace Infragistics.Controls.Maps
         public static readonly DependencyProperty ItemsSourceProperty = DependencyProperty.Register("ItemsSource", typeof(IEnumerable), typeof(XamOrgChart), new PropertyMetadata(null, OnItemsSourceChanged));
 
         /// <summary>
-        /// Gets or sets the top-level data items; each item's child collections, as the node layouts name them, give the nodes below it.
+        /// Gets or sets the top-level data items; each item's child collections, as the node layouts
+        /// name them, give the nodes below it.
         /// </summary>
         public IEnumerable ItemsSource
         {
@@ -163,7 +166,8 @@ namespace Infragistics.Controls.Maps
         public static readonly DependencyProperty RootNodeLayoutProperty = DependencyProperty.Register("RootNodeLayout", typeof(OrgChartNodeLayout), typeof(XamOrgChart), new PropertyMetadata(null, OnRootNodeLayoutChanged));
 
         /// <summary>
-        /// Gets or sets the layout of the top-level nodes when the node layouts are keyed by child collection, or when no global layout matches their type.
+        /// Gets or sets the layout of the top-level nodes when the node layouts are keyed by child
+        /// collection, or when no global layout matches their type.
         /// </summary>
         public OrgChartNodeLayout RootNodeLayout
         {
@@ -222,7 +226,8 @@ namespace Infragistics.Controls.Maps
         public static readonly DependencyProperty UseStaggerLayoutProperty = DependencyProperty.Register("UseStaggerLayout", typeof(bool), typeof(XamOrgChart), new PropertyMetadata(false, OnUseStaggerLayoutChanged));
 
         /// <summary>
-        /// Gets or sets whether children are staggered in several rows (or columns) under their parent instead of lined up in one.
+        /// Gets or sets whether children are staggered in several rows (or columns) under their parent
+        /// instead of lined up in one.
         /// </summary>
         public bool UseStaggerLayout
         {
@@ -251,7 +256,8 @@ namespace Infragistics.Controls.Maps
         public static readonly DependencyProperty LevelsToExpandProperty = DependencyProperty.Register("LevelsToExpand", typeof(int), typeof(XamOrgChart), new PropertyMetadata(0));
 
         /// <summary>
-        /// Gets or sets how many levels below a node are shown when it is expanded; 0 or less shows all.
+        /// Gets or sets how many levels below a node are shown when it is expanded; 0 or less shows
+        /// all.
         /// </summary>
         public int LevelsToExpand
         {
@@ -269,7 +275,8 @@ namespace Infragistics.Controls.Maps
         public static readonly DependencyProperty MaxDepthProperty = DependencyProperty.Register("MaxDepth", typeof(int), typeof(XamOrgChart), new PropertyMetadata(-1, OnMaxDepthChanged));
 
         /// <summary>
-        /// Gets or sets the deepest level shown; nodes at that level show no children. -1 sets no limit.
+        /// Gets or sets the deepest level shown; nodes at that level show no children. -1 sets no
+        /// limit.
         /// </summary>
         public int MaxDepth
         {
@@ -298,7 +305,8 @@ namespace Infragistics.Controls.Maps
         public static readonly DependencyProperty InitialTreeDepthProperty = DependencyProperty.Register("InitialTreeDepth", typeof(int), typeof(XamOrgChart), new PropertyMetadata(-1));
 
         /// <summary>
-        /// Gets or sets the level from which nodes start collapsed when they are created; -1 starts them all expanded.
+        /// Gets or sets the level from which nodes start collapsed when they are created; -1 starts
+        /// them all expanded.
         /// </summary>
         public int InitialTreeDepth
         {
@@ -606,7 +614,8 @@ namespace Infragistics.Controls.Maps
         public static readonly DependencyProperty ZoomLevelProperty = DependencyProperty.Register("ZoomLevel", typeof(double), typeof(XamOrgChart), new PropertyMetadata(1.0, OnZoomLevelChanged));
 
         /// <summary>
-        /// Gets or sets the scale the chart is drawn at; the shown part of the chart is the panel's size divided by it.
+        /// Gets or sets the scale the chart is drawn at; the shown part of the chart is the panel's
+        /// size divided by it.
         /// </summary>
         public double ZoomLevel
         {
@@ -634,7 +643,8 @@ namespace Infragistics.Controls.Maps
         public static readonly DependencyProperty WindowPositionProperty = DependencyProperty.Register("WindowPosition", typeof(Point), typeof(XamOrgChart), new PropertyMetadata(new Point(), OnWindowPositionChanged));
 
         /// <summary>
-        /// Gets or sets the top-left corner, in chart units at zoom level 1, of the part of the chart that is shown. Dragging the window in the overview pane changes it.
+        /// Gets or sets the top-left corner, in chart units at zoom level 1, of the part of the chart
+        /// that is shown. Dragging the window in the overview pane changes it.
         /// </summary>
         public Point WindowPosition
         {
@@ -660,13 +670,19 @@ namespace Infragistics.Controls.Maps
         /// Gets the layouts of the top-level nodes' children, keyed by the name of the child collection
         /// property of the top-level data; each layout holds the layouts of the level below it.
         /// </summary>
-        public OrgChartNodeLayoutCollection NodeLayouts { get; private set; }
+        public OrgChartNodeLayoutCollection NodeLayouts
+        {
+            get { return this._nodeLayouts; }
+        }
 
         /// <summary>
         /// Gets the layouts matched to nodes by the short name of their data's type, used at every level
         /// when <see cref="NodeLayouts"/> is empty, and where no keyed layout matches.
         /// </summary>
-        public OrgChartNodeLayoutCollection GlobalNodeLayouts { get; private set; }
+        public OrgChartNodeLayoutCollection GlobalNodeLayouts
+        {
+            get { return this._globalNodeLayouts; }
+        }
 
         /// <summary>
         /// Gets the invisible node above the top-level nodes.

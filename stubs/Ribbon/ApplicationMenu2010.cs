@@ -1,4 +1,5 @@
 // Stands in for the ribbon library (outside code that is not here): the 2010 application menu.
+using System;
 using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
 using System.Windows.Markup;
@@ -23,6 +24,7 @@ namespace Infragistics.Windows.Ribbon
         {
             this.popup.PlacementTarget = this;
             this.popup.Child = this.pane;
+            this.popup.Opened += this.OnPaneOpened;
         }
 
         /// <summary>
@@ -40,6 +42,12 @@ namespace Infragistics.Windows.Ribbon
         {
             base.OnClick();
             this.popup.IsOpen = true;
+        }
+
+        private void OnPaneOpened(object sender, EventArgs e)
+        {
+            // Keyboard focus moves into the pane, so that Alt and an item's key tip choose that item.
+            this.pane.Focus();
         }
     }
 }
