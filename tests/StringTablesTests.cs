@@ -18,6 +18,7 @@ namespace Program.Tests
             yield return new object[] { typeof(GarriRex.Resources.PropertyGridStrings) };
             yield return new object[] { typeof(VeldaVik.Resources.InputStrings) };
             yield return new object[] { typeof(EltaNo.Resources.RibbonStrings) };
+            yield return new object[] { typeof(MelvoBex.Resources.GaugeStrings) };
         }
 
         [Theory]

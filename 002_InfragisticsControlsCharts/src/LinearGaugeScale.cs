@@ -45,12 +45,12 @@ namespace Infragistics.Controls.Charts
 		/// <summary>
 		/// Gets the ranges drawn on the track.
 		/// </summary>
-		public ObservableCollection<LinearGaugeRange> Ranges { get; private set; }
+		public ObservableCollection<LinearGaugeRange> Ranges { get; }
 
 		/// <summary>
 		/// Gets the needles pointing at values on the scale.
 		/// </summary>
-		public ObservableCollection<LinearGaugeNeedle> Needles { get; private set; }
+		public ObservableCollection<LinearGaugeNeedle> Needles { get; }
 
 		#endregion // Properties
 

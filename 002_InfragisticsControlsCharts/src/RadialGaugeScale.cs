@@ -39,7 +39,7 @@ namespace Infragistics.Controls.Charts
 		/// <summary>
 		/// Gets the needles pointing at values on the scale.
 		/// </summary>
-		public ObservableCollection<RadialGaugeNeedle> Needles { get; private set; }
+		public ObservableCollection<RadialGaugeNeedle> Needles { get; }
 
 		/// <summary>
 		/// Gets the radius of the scale: half the smaller side of its area.

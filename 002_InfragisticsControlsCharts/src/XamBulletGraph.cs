@@ -38,12 +38,12 @@ namespace Infragistics.Controls.Charts
 		/// <summary>
 		/// Gets the bars shown on the scale.
 		/// </summary>
-		public ObservableCollection<FeaturedMeasure> FeaturedMeasures { get; private set; }
+		public ObservableCollection<FeaturedMeasure> FeaturedMeasures { get; }
 
 		/// <summary>
 		/// Gets the target markers shown on the scale.
 		/// </summary>
-		public ObservableCollection<ComparativeMeasure> ComparativeMeasures { get; private set; }
+		public ObservableCollection<ComparativeMeasure> ComparativeMeasures { get; }
 
 		/// <summary>
 		/// True once the graph has been arranged, so its scale has a size to place ranges in.

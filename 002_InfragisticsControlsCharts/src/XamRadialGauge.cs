@@ -30,7 +30,7 @@ namespace Infragistics.Controls.Charts
 		/// <summary>
 		/// Gets the scales of the gauge.
 		/// </summary>
-		public ObservableCollection<RadialGaugeScale> Scales { get; private set; }
+		public ObservableCollection<RadialGaugeScale> Scales { get; }
 
 		/// <summary>
 		/// Takes the template's root panel and hosts the scales in it.

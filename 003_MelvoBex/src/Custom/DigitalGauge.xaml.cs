@@ -9,8 +9,7 @@ namespace MelvoBex.Custom
     {
         public DigitalGauge()
         {
-            // InitializeComponent loads DigitalGauge.xaml, whose grid is empty, so the control
-            // renders nothing yet.
+            // InitializeComponent loads DigitalGauge.xaml: a segmented display showing a reading.
             InitializeComponent();
         }
     }

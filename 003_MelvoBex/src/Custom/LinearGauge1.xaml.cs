@@ -9,7 +9,7 @@ namespace MelvoBex.Custom
     {
         public LinearGauge1()
         {
-            // InitializeComponent loads LinearGauge1.xaml; its grid is empty, so nothing is drawn.
+            // InitializeComponent loads LinearGauge1.xaml: a linear gauge with a range and a needle.
             InitializeComponent();
         }
     }

@@ -53,14 +53,12 @@ namespace MelvoBex.Samples.Data
 
         void InitGauge()
         {
-            // The captions hold letters, which only fourteen segments draw; the readings are
-            // digits in seven segments. The first reading is shown at once, not after a second.
+            // The captions hold letters, which only fourteen segments draw; the readings keep the
+            // default seven. The first reading is shown at once, not after a second.
             this.spdDisplay.SegmentMode = SegmentMode.FourteenSegment;
             this.spdDisplay.Text = "WIND";
             this.tmpDisplay.SegmentMode = SegmentMode.FourteenSegment;
             this.tmpDisplay.Text = "TEMP";
-            this.spdGauge.SegmentMode = SegmentMode.SevenSegment;
-            this.tmpGauge.SegmentMode = SegmentMode.SevenSegment;
             OnTimerTick(this, EventArgs.Empty);
         } // InitGauge
 
