@@ -125,6 +125,9 @@ namespace Infragistics.Controls.Charts
 			Storyboard.SetTarget(animation, this);
 			Storyboard.SetTargetProperty(animation, new PropertyPath(AnimatedValueProperty));
 			storyboard.Children.Add(animation);
+			// An animation that leaves the shown value as it is raises no change, so the measure
+			// is placed here for the scale's current size (after a resize, for example).
+			this.OnAnimatedValueChanged();
 		}
 
 		/// <summary>

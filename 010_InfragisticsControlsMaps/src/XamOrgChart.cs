@@ -1019,11 +1019,13 @@ namespace Infragistics.Controls.Maps
 
         /// <summary>
         /// Builds the nodes from <see cref="ItemsSource"/>, which waits until the chart is initialized
-        /// so that the node layouts given in markup are in place.
+        /// so that the node layouts given in markup are in place. Markup adds a layout to its collection
+        /// before filling the layout's own NodeLayouts, so the layouts go into the visual tree again here.
         /// </summary>
         protected override void OnInitialized(EventArgs e)
         {
             base.OnInitialized(e);
+            this.NodesPanel.AddSettingsToVisualTree();
             this.LoadItemsSource();
         }
 
