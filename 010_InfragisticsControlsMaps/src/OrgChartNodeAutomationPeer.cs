@@ -149,6 +149,9 @@ namespace Infragistics.Controls.Maps
         {
             if (AutomationPeer.ListenerExists(AutomationEvents.PropertyChanged))
             {
+                ExpandCollapseState newState = newValue ? ExpandCollapseState.Expanded : ExpandCollapseState.Collapsed;
+                ExpandCollapseState oldState = newValue ? ExpandCollapseState.Collapsed : ExpandCollapseState.Expanded;
+                this.RaisePropertyChangedEvent(ExpandCollapsePatternIdentifiers.ExpandCollapseStateProperty, oldState, newState);
             }
         }
 

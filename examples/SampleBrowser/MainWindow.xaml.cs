@@ -28,7 +28,7 @@ namespace SampleBrowser
         }
 
         /// <summary>
-        /// Every public SampleContainer with a parameterless constructor in the assemblies the
+        /// Every public subclass of SampleContainer with a parameterless constructor in the assemblies the
         /// build copied beside the program, that is, the sample parts it references.
         /// </summary>
         private static List<Type> FindSamples()
@@ -46,7 +46,7 @@ namespace SampleBrowser
                 {
                     continue;
                 }
-                samples.AddRange(types.Where(t => t.IsPublic && !t.IsAbstract && typeof(SampleContainer).IsAssignableFrom(t) && t.GetConstructor(Type.EmptyTypes) != null));
+                samples.AddRange(types.Where(t => t.IsPublic && !t.IsAbstract && t.IsSubclassOf(typeof(SampleContainer)) && t.GetConstructor(Type.EmptyTypes) != null));
             }
             return samples.OrderBy(t => t.FullName).ToList();
         }

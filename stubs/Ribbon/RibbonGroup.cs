@@ -79,8 +79,8 @@ namespace Infragistics.Windows.Ribbon
         {
             base.PrepareContainerForItemOverride(element, item);
 
-            // A current value, not a local one, so a copy of the tool made elsewhere does not
-            // take the group's height with it.
+            // A current value, not a local one; RibbonToolProxy.Clone skips current values, so a
+            // copy of the tool made elsewhere does not take the group's height with it.
             if (GetMaximumSize(element) == RibbonToolSizingMode.ImageAndTextLarge)
                 element.SetCurrentValue(HeightProperty, ToolAreaHeight);
         }

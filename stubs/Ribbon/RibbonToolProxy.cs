@@ -21,7 +21,7 @@ namespace Infragistics.Windows.Ribbon
     public class RibbonToolProxy<T> : RibbonToolProxy where T : FrameworkElement, IRibbonTool, new()
     {
         /// <summary>
-        /// Creates a new <typeparamref name="T"/> carrying every value set on <paramref name="sourceTool"/>.
+        /// Creates a new <typeparamref name="T"/> carrying every value set locally on <paramref name="sourceTool"/>.
         /// </summary>
         public override FrameworkElement Clone(FrameworkElement sourceTool)
         {
@@ -29,7 +29,8 @@ namespace Infragistics.Windows.Ribbon
             LocalValueEnumerator values = sourceTool.GetLocalValueEnumerator();
             while (values.MoveNext())
             {
-                if (!values.Current.Property.ReadOnly)
+                // A current value (SetCurrentValue) also shows among the local ones; it is not copied.
+                if (!values.Current.Property.ReadOnly && !DependencyPropertyHelper.GetValueSource(sourceTool, values.Current.Property).IsCurrent)
                     clone.SetValue(values.Current.Property, values.Current.Value);
             }
             return clone;
