@@ -53,67 +53,6 @@ namespace Infragistics.Controls.Charts
 
 		#region Dependency Properties
 
-		#region StartValue
-
-		/// <summary>
-		/// Identifies the <see cref="StartValue"/> dependency property.
-		/// </summary>
-		public static readonly DependencyProperty StartValueProperty = DependencyProperty.Register("StartValue", typeof(double), typeof(RadialGaugeScale), new PropertyMetadata(0.0, OnStartValueChanged));
-
-		/// <summary>
-		/// Gets or sets the value at the start of the arc.
-		/// </summary>
-		public double StartValue
-		{
-			get { return (double)GetValue(StartValueProperty); }
-			set { SetValue(StartValueProperty, value); }
-		}
-
-		private static void OnStartValueChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
-		{
-			((RadialGaugeScale)d).OnStartValueChanged((double)e.OldValue, (double)e.NewValue);
-		}
-
-		/// <summary>
-		/// Maps from the new start and redraws.
-		/// </summary>
-		protected virtual void OnStartValueChanged(double oldValue, double newValue)
-		{
-			this.ScaleStart = newValue;
-		}
-
-		#endregion // StartValue
-
-		#region EndValue
-
-		/// <summary>
-		/// Identifies the <see cref="EndValue"/> dependency property.
-		/// </summary>
-		public static readonly DependencyProperty EndValueProperty = DependencyProperty.Register("EndValue", typeof(double), typeof(RadialGaugeScale), new PropertyMetadata(100.0, OnEndValueChanged));
-
-		/// <summary>
-		/// Gets or sets the value at the end of the arc.
-		/// </summary>
-		public double EndValue
-		{
-			get { return (double)GetValue(EndValueProperty); }
-			set { SetValue(EndValueProperty, value); }
-		}
-
-		private static void OnEndValueChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
-		{
-			((RadialGaugeScale)d).OnEndValueChanged((double)e.OldValue, (double)e.NewValue);
-		}
-
-		/// <summary>
-		/// Maps to the new end and redraws.
-		/// </summary>
-		protected virtual void OnEndValueChanged(double oldValue, double newValue)
-		{
-			this.ScaleEnd = newValue;
-		}
-
-		#endregion // EndValue
 
 		#region StartAngle
 
