@@ -55,7 +55,9 @@ namespace Program.Tests
             {
                 Assert.True( options.AutoResumeCalculations );
                 Assert.True( options.IsDuplicateFormulaParsingOptimized );
+                Assert.True( options.VerifyExcel2007Xml );
             }
+            Assert.False( new WorkbookLoadOptions( Secure( "p" ), null, false ).VerifyExcel2007Xml );
         }
     }
 }

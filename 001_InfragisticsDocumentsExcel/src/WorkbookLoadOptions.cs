@@ -32,6 +32,7 @@ namespace Infragistics.Documents.Excel
             : this( packageFactory )
         {
             OpenPasswordSecure = openPasswordSecure;
+            this.VerifyExcel2007Xml = verifyExcel2007Xml;
         }
 
         /// <summary>

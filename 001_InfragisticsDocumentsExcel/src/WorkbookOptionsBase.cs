@@ -16,6 +16,7 @@ namespace Infragistics.Documents.Excel
         protected WorkbookOptionsBase( IPackageFactory packageFactory )
         {
             this.m_PackageFactory = packageFactory;
+            this.VerifyExcel2007Xml = true;
         }
 
         /// <summary>
@@ -25,5 +26,13 @@ namespace Infragistics.Documents.Excel
         {
             get { return this.m_PackageFactory; }
         }
+
+        /// <summary>
+        /// Gets whether the Excel 2007 xml values are verified according to OPC (Open Packaging Conventions) and ECMA-376 (spec) rules.
+        /// </summary>
+        /// <value>
+        /// The default value is True.
+        /// </value>
+        public bool VerifyExcel2007Xml { get; protected set; }
     }
 }

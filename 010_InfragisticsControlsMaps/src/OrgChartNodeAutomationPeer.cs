@@ -28,8 +28,8 @@ namespace Infragistics.Controls.Maps
             : base(owner)
         {
             // Subscribes to the data node, not the control, so IsSelected and IsExpanded changes
-            // reach automation clients. No unsubscribe exists in this class, so the node keeps a
-            // reference to this peer.
+            // reach automation clients. The control calls ReleaseNode when it gives up the node,
+            // so the node keeps no reference to this peer.
             if (owner != null)
             {
                 OwningNodeControl.Node.PropertyChanged += this.OwningNodeControl_PropertyChanged;
@@ -143,6 +143,11 @@ namespace Infragistics.Controls.Maps
                 // Direct cast; the constructor accepts only an OrgChartNodeControl.
                 return (OrgChartNodeControl)this.Owner;
             }
+        }
+
+        internal void ReleaseNode(OrgChartNode node)
+        {
+            node.PropertyChanged -= this.OwningNodeControl_PropertyChanged;
         }
 
         internal void RaiseExpandCollapsePropertyChangedEvent(bool newValue)
@@ -265,7 +270,10 @@ namespace Infragistics.Controls.Maps
         {
             get 
             {
-                return this.ProviderFromPeer(this);                                
+                // The chart that holds the node is the container of its selection.
+                OrgChartNode node = this.OwningNodeControl.Node;
+                AutomationPeer chartPeer = node != null ? UIElementAutomationPeer.CreatePeerForElement(node.OrgChart) : null;
+                return chartPeer != null ? this.ProviderFromPeer(chartPeer) : null;
             }
         }
 

@@ -51,6 +51,11 @@ namespace Infragistics.Controls.Maps
                 if (this._node != null)
                 {
                     this._node.PropertyChanged -= this.OnNodePropertyChanged;
+                    OrgChartNodeAutomationPeer peer = UIElementAutomationPeer.FromElement(this) as OrgChartNodeAutomationPeer;
+                    if (peer != null)
+                    {
+                        peer.ReleaseNode(this._node);
+                    }
                 }
                 this._node = value;
                 if (this._node != null)

@@ -197,14 +197,12 @@ namespace Infragistics.Controls.Maps
                     this.OrgChart.RootBounds = elementBounds;
                 }
 
-                // Derenderization
+                // Derenderization: nodes whose subtree rectangle misses the viewport or covers less
+                // than 8 square units are derendered and not drawn, and previews never are.
                 if (!context.IsPreview && (!elementRect.IntersectsWith(viewportRect) || RectUtil.GetArea(elementRect) < 8.0))
                     this.NodesPanel.Derender(current);
-
-                // Nodes whose subtree rectangle misses the viewport or covers less than 8 square
-                // units were derendered just above, and previews never are. RenderElement is
-                // called either way.
-                this.NodesPanel.RenderElement(current, elementBounds, context);
+                else
+                    this.NodesPanel.RenderElement(current, elementBounds, context);
                 this.NodesPanel.ConnectToParent(current, context);
 
                 // Children of a collapsed node are derendered, but their own descendants are not
@@ -308,8 +306,8 @@ namespace Infragistics.Controls.Maps
                 // Derenderization
                 if (!context.IsPreview && (!elementRect.IntersectsWith(viewportRect) || RectUtil.GetArea(elementRect) < 8.0))
                     this.NodesPanel.Derender(current);
-
-                this.NodesPanel.RenderElement(current, elementBounds, context);
+                else
+                    this.NodesPanel.RenderElement(current, elementBounds, context);
                 this.NodesPanel.ConnectToParent(current, context);
 
                 if (!current.AreChildrenVisible)

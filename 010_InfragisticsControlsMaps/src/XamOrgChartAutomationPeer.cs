@@ -147,12 +147,15 @@ namespace Infragistics.Controls.Maps
         {
             List<IRawElementProviderSimple> elements = new List<IRawElementProviderSimple>();
             // The result order follows SelectedNodes, with a peer looked up or created for each
-            // node.
+            // node; nodes with no realized control have no peer and are left out.
             foreach(OrgChartNode node in this.XamOrgChart.SelectedNodes)
             {
+                if (node.Control == null)
+                    continue;
                 AutomationPeer peer = UIElementAutomationPeer.FromElement(node.Control) ?? 
                                             UIElementAutomationPeer.CreatePeerForElement(node.Control);
-                elements.Add(this.ProviderFromPeer(peer));
+                if (peer != null)
+                    elements.Add(this.ProviderFromPeer(peer));
             }
             return elements.ToArray();
         }

@@ -49,6 +49,9 @@ namespace MelvoBex.Samples.Data
             // TimeSpan(0, 0, 1) is hours, minutes, seconds: one second.
             this.Timer.Interval = new TimeSpan(0, 0, 1);
             this.Timer.Start();
+            // The timer ticks only while the page is shown, so a page that is left can be freed.
+            this.Unloaded += (s, e) => this.Timer.Stop();
+            this.Loaded += (s, e) => this.Timer.Start();
         } // InitTimer
 
         void InitGauge()

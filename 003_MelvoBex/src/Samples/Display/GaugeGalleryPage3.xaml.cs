@@ -21,16 +21,25 @@ namespace MelvoBex.Samples.Display
 			// Required to initialize variables
             InitializeComponent(); 
             this.Loaded += new RoutedEventHandler(GaugeGalleryPage3Loaded);
+            this.Unloaded += new RoutedEventHandler(GaugeGalleryPage3Unloaded);
+		}
+
+		private BackgroundWorker backGroundWorker;
+
+		private void GaugeGalleryPage3Unloaded(object sender, RoutedEventArgs evt)
+		{
+			// The next load starts a new worker.
+			this.backGroundWorker.CancelAsync();
 		}
 
 		private void GaugeGalleryPage3Loaded(object sender, RoutedEventArgs evt)
 		{
-			// The loop below never ends, so the worker keeps running after the page unloads.
-			var backGroundWorker = new BackgroundWorker();
+			// The loop below runs until the page unloads and cancels the worker.
+			backGroundWorker = new BackgroundWorker() { WorkerSupportsCancellation = true };
 
 			backGroundWorker.DoWork += new DoWorkEventHandler((s, e) =>
 				{
-					while (true)
+					while (!((BackgroundWorker) s).CancellationPending)
 					{
 						// Text boxes belong to the UI thread, so every update is queued through
 						// the Dispatcher.
