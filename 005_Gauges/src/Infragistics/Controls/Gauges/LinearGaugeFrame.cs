@@ -13,7 +13,7 @@ namespace Infragistics.Controls.Gauges
 		/// <summary>
 		/// Initializes a new <see cref="LinearGaugeFrame"/>. 
 		/// </summary>
-		public LinearGaugeFrame() : base()
+		public LinearGaugeFrame()
 		{
 			// The scale frame is created as the gauge-specific subtype, so code that casts frames
 			// to LinearGaugeScaleFrame finds the needle state.

@@ -26,7 +26,7 @@ namespace Infragistics.Controls.Gauges
 
 		#endregion
 
-		#region Events Handling
+		#region Public Methods
 
 		/// <summary>
 		/// Defines an interpolation of the current values, including the needle.
