@@ -86,7 +86,7 @@ namespace Infragistics.Controls.Charts
             // with.
             this.ScaleStart = newValue;
 
-            this.ArangeElements();
+            this.ArrangeElements();
         }
 
         public static readonly DependencyProperty MaximumProperty = DependencyProperty.Register("Maximum",
@@ -106,7 +106,7 @@ namespace Infragistics.Controls.Charts
         {
             this.ScaleEnd = newValue;
 
-            this.ArangeElements();
+            this.ArrangeElements();
         }
 
         public static readonly DependencyProperty TickMarkGroupProperty = DependencyProperty.Register("TickMarkGroup",
@@ -131,7 +131,7 @@ namespace Infragistics.Controls.Charts
                 newValue.Scale = this;
             }
             
-            this.ArangeElements();
+            this.ArrangeElements();
         }
 
         public static readonly DependencyProperty LabelGroupProperty = DependencyProperty.Register("LabelGroup",
@@ -155,7 +155,7 @@ namespace Infragistics.Controls.Charts
                 newValue.Scale = this;
             }
 
-            this.ArangeElements();
+            this.ArrangeElements();
         }
 
         public static readonly DependencyProperty RangesProperty = DependencyProperty.Register("Ranges",
@@ -182,7 +182,7 @@ namespace Infragistics.Controls.Charts
                 SetRangesSettings(newValue);
             }
 
-            this.ArangeElements();
+            this.ArrangeElements();
         }
 
         private void Ranges_CollectionChanged(object sender, NotifyCollectionChangedEventArgs e)
@@ -195,7 +195,7 @@ namespace Infragistics.Controls.Charts
                     SetRangesSettings(e.NewItems);
                     break;
             }
-            this.ArangeElements();
+            this.ArrangeElements();
         }
         private void SetRangesSettings(IList items)
         {
@@ -340,7 +340,7 @@ namespace Infragistics.Controls.Charts
         {
             base.OnOrientationChanged(oldValue, newValue);
 
-            this.ArangeElements();
+            this.ArrangeElements();
 
             this.PositionMarkers();
         }
@@ -349,12 +349,12 @@ namespace Infragistics.Controls.Charts
         {
             base.OnIsReversedChanged(oldValue, newValue);
 
-            this.ArangeElements();
+            this.ArrangeElements();
         }
 
         protected override void OnIntervalChanged(double oldValue, double newValue)
         {
-            this.ArangeElements();
+            this.ArrangeElements();
         }
 
         protected override void InvalidateElements()
@@ -385,7 +385,7 @@ namespace Infragistics.Controls.Charts
         #endregion
 
         #region Methods
-        internal void ArangeElements()
+        internal void ArrangeElements()
         {
             if (this.BulletGraph != null)
             {
@@ -513,7 +513,7 @@ namespace Infragistics.Controls.Charts
             return new QuantitativeScaleAutomationPeer(this);
         }
 
-        #region ArangeElements
+        #region ClearElements
         internal void ClearElements()
         {
             if (ElementsContainer != null)
@@ -533,7 +533,7 @@ namespace Infragistics.Controls.Charts
             // The label group sits in the root grid, not in the container.
             this.RootElement.Children.Clear();
         }
-        #endregion ArangeElements
+        #endregion ClearElements
         #region PositionMarkers
 
         internal void PositionRanges()
@@ -647,7 +647,7 @@ namespace Infragistics.Controls.Charts
             this.Storyboard.Begin(this);
         }
 
-        #endregion Animate
+        #endregion PositionMarkers
         #region Autoscaling
 
         /// <summary>

@@ -132,7 +132,7 @@ namespace Infragistics.Controls.Charts
 			scale.AddingToParent = true;
 			this._elementRoot.Child = scale;
 			scale.AddingToParent = false;
-			scale.ArangeElements();
+			scale.ArrangeElements();
 		}
 
 		private void SetMeasuresScale()
@@ -148,7 +148,7 @@ namespace Infragistics.Controls.Charts
 			// Measures are re-parented only when the scale rebuilds its elements.
 			this.SetMeasuresScale();
 			if (this.Scale != null)
-				this.Scale.ArangeElements();
+				this.Scale.ArrangeElements();
 		}
 
 		#endregion // Methods
