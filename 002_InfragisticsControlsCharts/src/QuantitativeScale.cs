@@ -179,7 +179,7 @@ namespace Infragistics.Controls.Charts
             if (newValue != null)
             {
                 newValue.CollectionChanged += Ranges_CollectionChanged;
-                SetRangesSettings(newValue);
+                SetRangesScale(newValue);
             }
 
             this.ArrangeElements();
@@ -192,12 +192,12 @@ namespace Infragistics.Controls.Charts
             {
                 case NotifyCollectionChangedAction.Add:
                 case NotifyCollectionChangedAction.Replace:
-                    SetRangesSettings(e.NewItems);
+                    SetRangesScale(e.NewItems);
                     break;
             }
             this.ArrangeElements();
         }
-        private void SetRangesSettings(IList items)
+        private void SetRangesScale(IList items)
         {
             if (items == null)
                 return;
