@@ -311,13 +311,13 @@ namespace Infragistics.Controls.Charts
             get
             {
                 // When the scale spans zero, ticks start at a multiple of the interval so one
-                // falls exactly on 0. Example: start -25, interval 10 gives neg -2, remainder -5,
+                // falls exactly on 0. Example: start -25, interval 10 gives wholeIntervals -2, remainder -5,
                 // result -20.
                 if (ScaleStart < 0 && ScaleEnd > 0)
                 {
                     double interval = this.ActualInterval;
-                    int neg = (int)(ScaleStart / interval);
-                    double remainder = ScaleStart - interval * neg;
+                    int wholeIntervals = (int)(ScaleStart / interval);
+                    double remainder = ScaleStart - interval * wholeIntervals;
                     return ScaleStart - remainder;
                 }
 
@@ -428,8 +428,8 @@ namespace Infragistics.Controls.Charts
 
             this.RootElement.Children.Add(this.ElementsContainer);
 
-            Canvas cvs = new Canvas();
-            this.ElementsContainer.Children.Add(cvs);
+            Canvas backgroundCanvas = new Canvas();
+            this.ElementsContainer.Children.Add(backgroundCanvas);
 
             // Suspended so setting Value does not trigger a premature PositionRanges.
             ScaleBackground.SuspendUpdates = true;
@@ -438,7 +438,7 @@ namespace Infragistics.Controls.Charts
             else
                 ScaleBackground.Value = ScaleEnd;
             ScaleBackground.SuspendUpdates = false;
-            cvs.Children.Add(ScaleBackground);
+            backgroundCanvas.Children.Add(ScaleBackground);
 
             if (Ranges != null)
             {
@@ -522,9 +522,9 @@ namespace Infragistics.Controls.Charts
                 // be re-parented on the next rebuild.
                 foreach (UIElement element in ElementsContainer.Children)
                 {
-                    Canvas cvs = element as Canvas;
-                    if (cvs != null)
-                        cvs.Children.Clear();
+                    Canvas canvas = element as Canvas;
+                    if (canvas != null)
+                        canvas.Children.Clear();
                 }
 
                 ElementsContainer.Children.Clear();
@@ -610,18 +610,18 @@ namespace Infragistics.Controls.Charts
             {
                 foreach (ComparativeMeasure measure in this.BulletGraph.ComparativeMeasures)
                 {
-                    System.Windows.Media.Animation.DoubleAnimation daTemp = measure.GetDoubleAnimation();
+                    DoubleAnimation measureAnimation = measure.GetDoubleAnimation();
                     // A measure's own animation overrides the scale-wide one; with neither, the
                     // measure stays where PositionMarkers put it.
-                    if (daTemp != null)
+                    if (measureAnimation != null)
                     {
-                        measure.StartAnimation(Storyboard, daTemp);
+                        measure.StartAnimation(Storyboard, measureAnimation);
                     }
                     else if (animation != null)
                     {
 
-                        daTemp = animation.CreateDoubleAnimation();
-                        measure.StartAnimation(Storyboard, daTemp, measure.AnimationFromValue, measure.Value);
+                        measureAnimation = animation.CreateDoubleAnimation();
+                        measure.StartAnimation(Storyboard, measureAnimation, measure.AnimationFromValue, measure.Value);
                     }
                 }
             }
@@ -630,16 +630,16 @@ namespace Infragistics.Controls.Charts
             {
                 foreach (FeaturedMeasure measure in this.BulletGraph.FeaturedMeasures)
                 {
-                    System.Windows.Media.Animation.DoubleAnimation daTemp = measure.GetDoubleAnimation();
-                    if (daTemp != null)
+                    DoubleAnimation measureAnimation = measure.GetDoubleAnimation();
+                    if (measureAnimation != null)
                     {
-                        measure.StartAnimation(Storyboard, daTemp);
+                        measure.StartAnimation(Storyboard, measureAnimation);
                     }
                     else if (animation != null)
                     {
 
-                        daTemp = animation.CreateDoubleAnimation();
-                        measure.StartAnimation(Storyboard, daTemp, measure.AnimationFromValue, measure.Value);
+                        measureAnimation = animation.CreateDoubleAnimation();
+                        measure.StartAnimation(Storyboard, measureAnimation, measure.AnimationFromValue, measure.Value);
                     }
                 }
             }
@@ -663,34 +663,34 @@ namespace Infragistics.Controls.Charts
             System.Func<double, double> Mantissa = x => x / System.Math.Pow(10, Exponent(x) - 1);
 
             const double MinimumAxisLabelWidth = 6.4; //in a similar fashion as the chart does.
-            double mappedBreadth = Length / 200 * MinimumAxisLabelWidth;
+            double intervalBudget = Length / 200 * MinimumAxisLabelWidth;
             double diff = System.Math.Abs(minimum - maximum);
 
-            double currentExponent = System.Math.Pow(10, Exponent(diff));
-            double result = currentExponent;
+            double candidateInterval = System.Math.Pow(10, Exponent(diff));
+            double result = candidateInterval;
             while (true)
             {
-                int mantissa = (int)Mantissa(currentExponent);
+                int mantissa = (int)Mantissa(candidateInterval);
 
                 if (mantissa == 5)
                 {
                     // 5 divided by 2.5 is 2, 2 halved is 1, and 1 halved gives 5 of the next lower
                     // decade, stepping 100, 50, 20, 10, 5, ...
-                    currentExponent = RemoveNoiseFromDoubleMath(currentExponent / 2.5);
+                    candidateInterval = RemoveNoiseFromDoubleMath(candidateInterval / 2.5);
                 }
                 else if (mantissa == 2 || mantissa == 1 || mantissa == 10)
                 {
-                    currentExponent = RemoveNoiseFromDoubleMath(currentExponent / 2.0);
+                    candidateInterval = RemoveNoiseFromDoubleMath(candidateInterval / 2.0);
                 }
                 else
                     break;
 
                 // Stop before the count of intervals would exceed the budget; result keeps the
                 // last interval that fitted.
-                if (diff / currentExponent > mappedBreadth)
+                if (diff / candidateInterval > intervalBudget)
                     break;
 
-                result = currentExponent;
+                result = candidateInterval;
             }
 
             return result;
