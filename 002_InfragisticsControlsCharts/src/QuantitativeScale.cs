@@ -444,8 +444,8 @@ namespace Infragistics.Controls.Charts
             {
                 Canvas rangesContainer = new Canvas();
                 this.ElementsContainer.Children.Add(rangesContainer);
-                // we temporary remove the measuer collection from the tree
-                // (to prevent unecessary BulletGraph.InvalidateScales)
+                // Updates are suspended while each range is added, so adding
+                // one does not reposition all the ranges (PositionRanges)
                 foreach (QualitativeRange range in this.Ranges)
                 {
                     range.SuspendUpdates = true;
@@ -453,10 +453,10 @@ namespace Infragistics.Controls.Charts
                     range.SuspendUpdates = false;
                 }
                 rangesContainer.Children.Clear();
-                // to make sure that the measures with
-                // bigger values will be on top the zindex of
-                // the measures must be sorted in the 
-                // Descending order of their value
+                // to make sure that the shorter bands
+                // stay on top of the longer ones, the ranges
+                // must be sorted in the descending order
+                // of their value (ascending when reversed)
                 List<QualitativeRange> ranges;
                 // Order of addition fixes paint order: the longest band is added first so the
                 // shorter ones stay visible on top of it.
@@ -467,8 +467,8 @@ namespace Infragistics.Controls.Charts
 
                 foreach (QualitativeRange range in ranges)
                 {
-                    // we temporary remove the measuer collection from the tree
-                    // (to prevent unecessary BulletGraph.InvalidateScales)
+                    // Updates are suspended while each range is added, so adding
+                    // one does not reposition all the ranges (PositionRanges)
                     range.SuspendUpdates = true;
                     rangesContainer.Children.Add(range);
                     range.SuspendUpdates = false;
@@ -540,10 +540,10 @@ namespace Infragistics.Controls.Charts
         {
             if (Ranges != null)
             {
-                // to make sure that the markers with
-                // bigger values will be on top the zindex of
-                // the markers must be sorted in the 
-                // Descending order of their value
+                // to make sure that the shorter bands
+                // stay on top of the longer ones, the ranges
+                // must be sorted in the descending order
+                // of their value (ascending when reversed)
 
                 List<QualitativeRange> ranges;
                 if (this.IsReversed == true)
