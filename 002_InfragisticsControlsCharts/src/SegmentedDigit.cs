@@ -80,11 +80,11 @@ namespace Infragistics.Controls.Charts
 			// infinite, height becomes 32 and width 32 / PHI. The height branch below then
 			// recomputes height as PHI * width, which gives 32 again up to rounding. A finite size
 			// is returned whole, whatever the content needs.
-			var widthDead = double.IsInfinity(availableSize.Width);
-			var heightDead = double.IsInfinity(availableSize.Height);
-			if (widthDead)
+			var widthInfinite = double.IsInfinity(availableSize.Width);
+			var heightInfinite = double.IsInfinity(availableSize.Height);
+			if (widthInfinite)
 			{
-				if (heightDead)
+				if (heightInfinite)
 				{
 					availableSize.Height = 32d;
 				}
@@ -92,7 +92,7 @@ namespace Infragistics.Controls.Charts
 				availableSize.Width = (availableSize.Height / MathUtil.PHI);
 			}
 
-			if (heightDead)
+			if (heightInfinite)
 			{
 				availableSize.Height = MathUtil.PHI * availableSize.Width;
 			}
@@ -122,21 +122,21 @@ namespace Infragistics.Controls.Charts
 				double maxWidth = double.MinValue;
 				foreach (UIElement element in this.ElementRoot.Children)
 				{
-					Path p = element as Path;
-					if (p != null)
+					Path path = element as Path;
+					if (path != null)
 					{
 						// A Height of 0 or NaN falls back to the geometry's bottom bound, which
 						// includes any offset inside the geometry.
-						double height = (p.Height > 0d) ?
-							p.Height :
-							p.Data.Bounds.Bottom;
-						double width = (p.Width > 0d) ?
-							p.Width : p.Data.Bounds.Right;
+						double height = (path.Height > 0d) ?
+							path.Height :
+							path.Data.Bounds.Bottom;
+						double width = (path.Width > 0d) ?
+							path.Width : path.Data.Bounds.Right;
 
 						// Canvas.GetTop and GetLeft return NaN for an unset position, and Math.Max
 						// then yields NaN, so the check below fails and no scaling happens.
-						maxHeight = Math.Max(maxHeight, Canvas.GetTop(element as UIElement) + height);
-						maxWidth = Math.Max(maxWidth, Canvas.GetLeft(element as UIElement) + width);
+						maxHeight = Math.Max(maxHeight, Canvas.GetTop(element) + height);
+						maxWidth = Math.Max(maxWidth, Canvas.GetLeft(element) + width);
 					}
 					else
 					{
@@ -145,8 +145,8 @@ namespace Infragistics.Controls.Charts
 						{
 							// ActualHeight and ActualWidth stay 0 until the child has been laid
 							// out, so such a child adds only its offset.
-							maxHeight = Math.Max(maxHeight, Canvas.GetTop(element as UIElement) + fe.ActualHeight);
-							maxWidth = Math.Max(maxWidth, Canvas.GetLeft(element as UIElement) + fe.ActualWidth);
+							maxHeight = Math.Max(maxHeight, Canvas.GetTop(element) + fe.ActualHeight);
+							maxWidth = Math.Max(maxWidth, Canvas.GetLeft(element) + fe.ActualWidth);
 						}
 					}
 				}
