@@ -18,7 +18,7 @@ namespace Infragistics.Controls.Charts
 		
 		private double MaxBreadth { get; set; }
 		
-		private const int offset = 2;
+		private const int LabelGap = 2;
 
         /// <summary>
         /// Provides the behavior for the Measure pass of layout. Classes can override this method to define their own Measure pass behavior.
@@ -60,7 +60,7 @@ namespace Infragistics.Controls.Charts
 			{
 				// Vertical labels get a 2-pixel gap from the scale; ArrangeOverride subtracts the
 				// same offset to right-align them against it.
-				MaxBreadth += offset;
+				MaxBreadth += LabelGap;
 				availableSize.Width = MaxBreadth;
 				if (double.IsInfinity(availableSize.Height))
 					availableSize.Height = 0;
@@ -83,23 +83,23 @@ namespace Infragistics.Controls.Charts
 			
 			foreach (Label label in this.Children)
 			{
-				System.Windows.Size clientSize = label.DesiredSize;
+				System.Windows.Size labelSize = label.DesiredSize;
 				if (Scale.Orientation == System.Windows.Controls.Orientation.Horizontal)
 				{
 					// Centred on the mapped value, so end labels can extend half their width
 					// outside the panel.
-					double left = Scale.Map(label.Value) - clientSize.Width / 2; 
-					System.Windows.Rect rc = new Rect(new System.Windows.Point(left, 0), clientSize);
-					label.Arrange(rc);
+					double left = Scale.Map(label.Value) - labelSize.Width / 2; 
+					System.Windows.Rect labelBounds = new Rect(new System.Windows.Point(left, 0), labelSize);
+					label.Arrange(labelBounds);
 				}
 				else
 				{
-					double top = Scale.Map(label.Value) - clientSize.Height / 2;
+					double top = Scale.Map(label.Value) - labelSize.Height / 2;
 					// Right-aligns each label so that all labels end the same offset short of the
 					// scale, whatever their widths.
-					double left = MaxBreadth - clientSize.Width - offset; 
-					System.Windows.Rect rc = new Rect(new System.Windows.Point(left, top), clientSize);
-					label.Arrange(rc);
+					double left = MaxBreadth - labelSize.Width - LabelGap; 
+					System.Windows.Rect labelBounds = new Rect(new System.Windows.Point(left, top), labelSize);
+					label.Arrange(labelBounds);
 				}
 			}
 
