@@ -51,7 +51,7 @@ namespace Infragistics.Controls.Charts
             // Tick marks aligned to the scale take part of the breadth; in vertical layout the
             // band is shifted past that part. Example: Breadth 40, RangeBreadth 30 gives offset
             // 10.
-            var centeringOffset = System.Math.Round(scale.Breadth - canvasBreadth);
+            var tickMarkOffset = System.Math.Round(scale.Breadth - canvasBreadth);
             double startExtent = System.Math.Round(scale.RangeBreadth * StartExtent);
             double endExtent = System.Math.Round(scale.RangeBreadth * EndExtent);
 
@@ -90,7 +90,7 @@ namespace Infragistics.Controls.Charts
                 // this element will stretch from the top of the scale to the measure,
                 this.Width = canvasBreadth;
 
-                Canvas.SetLeft(this, centeringOffset + startExtent);
+                Canvas.SetLeft(this, tickMarkOffset + startExtent);
                 Canvas.SetTop(this, markerPosition); // position at the top of this element, so that it would appear from the top of the scale going down
             }
         }        
