@@ -92,7 +92,7 @@ namespace Infragistics.Controls.Charts
         public static readonly DependencyProperty MaximumProperty = DependencyProperty.Register("Maximum",
                                                                                                    typeof(double),
                                                                                                    typeof(QuantitativeScale),
-                                                                                                   new PropertyMetadata(100.0, OnMaximumChanged));
+                                                                                                   new PropertyMetadata(ScaleMaximum, OnMaximumChanged));
         public double Maximum
         {
             get { return (double)GetValue(MaximumProperty); }
