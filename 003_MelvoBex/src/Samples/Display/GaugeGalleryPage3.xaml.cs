@@ -24,20 +24,20 @@ namespace MelvoBex.Samples.Display
             this.Unloaded += new RoutedEventHandler(GaugeGalleryPage3Unloaded);
 		}
 
-		private BackgroundWorker backGroundWorker;
+		private BackgroundWorker backgroundWorker;
 
 		private void GaugeGalleryPage3Unloaded(object sender, RoutedEventArgs evt)
 		{
 			// The next load starts a new worker.
-			this.backGroundWorker.CancelAsync();
+			this.backgroundWorker.CancelAsync();
 		}
 
 		private void GaugeGalleryPage3Loaded(object sender, RoutedEventArgs evt)
 		{
 			// The loop below runs until the page unloads and cancels the worker.
-			backGroundWorker = new BackgroundWorker() { WorkerSupportsCancellation = true };
+			backgroundWorker = new BackgroundWorker() { WorkerSupportsCancellation = true };
 
-			backGroundWorker.DoWork += new DoWorkEventHandler((s, e) =>
+			backgroundWorker.DoWork += new DoWorkEventHandler((s, e) =>
 				{
 					while (!((BackgroundWorker) s).CancellationPending)
 					{
@@ -69,7 +69,7 @@ namespace MelvoBex.Samples.Display
 					}
 				});
 
-			backGroundWorker.RunWorkerAsync();
+			backgroundWorker.RunWorkerAsync();
 		}
 	}
 }
