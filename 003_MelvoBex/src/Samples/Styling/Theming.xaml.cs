@@ -20,7 +20,7 @@ namespace MelvoBex.Samples.Styling
     {
         #region Members
         /// <summary>
-        /// Not set by the shown code; the theme list is a local in the load handler.
+        /// Not set by this page; the theme list is a local in the load handler.
         /// </summary>
         protected List<Theme> GaugeThemes = null;
         #endregion // Members
@@ -67,8 +67,7 @@ namespace MelvoBex.Samples.Styling
                 ThemeResourceHelper.RemoveResourceDictionariesForControl(Resources, "xamGauge");                
                 if (theme.ThemeUri != null)
                 {
-                    Collection<ResourceDictionary> dictionaries = this.Resources.MergedDictionaries;
-                    dictionaries.Add(new ResourceDictionary()
+                    this.Resources.MergedDictionaries.Add(new ResourceDictionary()
                     {
                         Source = theme.ThemeUri
                     });
