@@ -7,7 +7,6 @@ namespace EltaNo.Samples.Data
     using Infragistics.Samples.Framework;
     using Infragistics.Windows.Ribbon; 
     using Infragistics.Windows.Editors;
-    using System.Windows.Media;
 
     /// <summary>
     /// Interaction logic for PopulatingTheComboEditorTool.xaml
