@@ -65,8 +65,7 @@ namespace EltaNo.Samples.Display
 			{
 				// A new proxy is created on every read, so no proxy state carries over between
 				// reads.
-				ButtonToolProxy button = new ButtonToolProxy();
-				return button;  
+				return new ButtonToolProxy();
 			}
 		}
 		#endregion //ToolProxy	
