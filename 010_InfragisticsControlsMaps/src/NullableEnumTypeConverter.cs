@@ -35,7 +35,7 @@ namespace Infragistics
                 return null;
             }
 
-            return (T?)(T)Enum.Parse(typeof(T), text.Trim(), true);
+            return (T)Enum.Parse(typeof(T), text.Trim(), true);
         }
     }
 }

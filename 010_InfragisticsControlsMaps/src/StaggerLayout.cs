@@ -279,9 +279,7 @@ namespace Infragistics.Controls.Maps
                 var elementRect = new Rect(elementX, elementY, elementWidth, elementHeight);
                 item.Bounds = elementRect;
 
-                // The object casts force a reference comparison, bypassing any overloaded ==
-                // operator.
-                if ((object)item == (object)this.OrgChart.RootNode && !context.IsPreview)
+                if (item == this.OrgChart.RootNode && !context.IsPreview)
                     this.OrgChart.RootBounds = elementRect;
 
                 // The connector is updated before the visibility test, so it is set even for nodes
