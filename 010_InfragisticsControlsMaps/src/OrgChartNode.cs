@@ -57,7 +57,7 @@ namespace Infragistics.Controls.Maps
 
         private System.Windows.Size _actualBuffer = System.Windows.Size.Empty;
 
-        private const string IsExpandedProperyName = "IsExpanded";
+        private const string IsExpandedPropertyName = "IsExpanded";
         /// <summary>
         /// Weight of the offset across the direction of travel when picking the next node for
         /// keyboard focus.
@@ -130,7 +130,7 @@ namespace Infragistics.Controls.Maps
                     //Rearrange the elements after the change
                     this.OrgChart.RearrangeElementsAndSaveOrigin(false);
 
-                    OnPropertyChanged(IsExpandedProperyName);
+                    OnPropertyChanged(IsExpandedPropertyName);
                 }
             }
         }
@@ -174,8 +174,7 @@ namespace Infragistics.Controls.Maps
                 OrgChartNodeLayout layout = value;
                 if (OrgChart != null && this.Data != null)
                 {
-                    var t = this.Data.GetType();
-                    var e = new NodeLayoutAssignedEventArgs(value, t);
+                    var e = new NodeLayoutAssignedEventArgs(value, this.Data.GetType());
                     OrgChart.RaiseNodeLayoutAssigned(e);
                     layout = e.NodeLayout;
                 }
@@ -209,8 +208,7 @@ namespace Infragistics.Controls.Maps
             // reflects later changes.
             get
             {
-                ReadOnlyCollection<OrgChartNode> readOnlyChildCollection = new ReadOnlyCollection<OrgChartNode>(ChildItems);
-                return readOnlyChildCollection;
+                return new ReadOnlyCollection<OrgChartNode>(ChildItems);
             }
         }
         /// <summary>
@@ -389,15 +387,15 @@ namespace Infragistics.Controls.Maps
                 if (!_actualBuffer.IsEmpty)
                     return _actualBuffer;
 
-                XamOrgChart xoc = OrgChart;
-                if (xoc.RootNode == this)
+                XamOrgChart orgChart = OrgChart;
+                if (orgChart.RootNode == this)
                     return new System.Windows.Size(0, 0);
 
                 double horizontalBuffer = (NodeLayout != null && !double.IsNaN(NodeLayout.HorizontalNodeBuffer)) ?
-                    NodeLayout.HorizontalNodeBuffer : xoc.HorizontalNodeBuffer;
+                    NodeLayout.HorizontalNodeBuffer : orgChart.HorizontalNodeBuffer;
 
                 double verticalBuffer = (NodeLayout != null && !double.IsNaN(NodeLayout.VerticalNodeBuffer)) ?
-                    NodeLayout.VerticalNodeBuffer : xoc.VerticalNodeBuffer;
+                    NodeLayout.VerticalNodeBuffer : orgChart.VerticalNodeBuffer;
 
                 if (double.IsNaN(horizontalBuffer) || horizontalBuffer < 0)
                     horizontalBuffer = 0;
@@ -978,14 +976,12 @@ namespace Infragistics.Controls.Maps
         /// </summary>
         private OrgChartNode CreateChildNode()
         {
-            OrgChartNode childNode = new OrgChartNode()
+            return new OrgChartNode()
             {
                 Level = this.Level + 1,
                 ParentNode = this,
                 OrgChart = OrgChart
             };
-
-            return childNode;
         }
 
         private bool MeasureItem(bool forceMeasure = false)
@@ -1049,7 +1045,7 @@ namespace Infragistics.Controls.Maps
             }
         }
 
-        private void InitializeToolTip(OrgChartNodeControl node)
+        private void InitializeToolTip(OrgChartNodeControl nodeCtrl)
         {
             // Tooltips need both the chart and the node layout to allow them. A content template
             // takes precedence over ToolTipPath.
@@ -1058,26 +1054,26 @@ namespace Infragistics.Controls.Maps
 
             if (NodeLayout.ToolTipContentTemplate != null)
             {
-                ToolTip tt = new ToolTip();
-                tt.Content = Data;
-                tt.ContentTemplate = NodeLayout.ToolTipContentTemplate;
+                ToolTip toolTip = new ToolTip();
+                toolTip.Content = Data;
+                toolTip.ContentTemplate = NodeLayout.ToolTipContentTemplate;
                 if (OrgChart.ToolTipStyle != null)
                 {
-                    tt.Style = OrgChart.ToolTipStyle;
+                    toolTip.Style = OrgChart.ToolTipStyle;
                 }
-                ToolTipService.SetToolTip(node, tt);
+                ToolTipService.SetToolTip(nodeCtrl, toolTip);
             }
             else if (!string.IsNullOrEmpty(NodeLayout.ToolTipPath))
             {
                 FastReflectionHelper helper = new FastReflectionHelper(false, NodeLayout.ToolTipPath);
-                ToolTip tt = new ToolTip();
-                tt.Content = helper.GetPropertyValue(Data);
-                tt.ContentTemplate = NodeLayout.ToolTipContentTemplate;
+                ToolTip toolTip = new ToolTip();
+                toolTip.Content = helper.GetPropertyValue(Data);
+                toolTip.ContentTemplate = NodeLayout.ToolTipContentTemplate;
                 if (OrgChart.ToolTipStyle != null)
                 {
-                    tt.Style = OrgChart.ToolTipStyle;
+                    toolTip.Style = OrgChart.ToolTipStyle;
                 }
-                ToolTipService.SetToolTip(node, tt);
+                ToolTipService.SetToolTip(nodeCtrl, toolTip);
             }
         }
 
@@ -1137,8 +1133,8 @@ namespace Infragistics.Controls.Maps
 
                         if (itemsSource != null)
                         {
-                            var sourcedfis = changedChild.FastItemsSourcesByItemsSource[itemsSource];
-                            changedChild.RemoveChildItems(sourcedfis, 0, sourcedfis.Count);
+                            var childFastItemsSource = changedChild.FastItemsSourcesByItemsSource[itemsSource];
+                            changedChild.RemoveChildItems(childFastItemsSource, 0, childFastItemsSource.Count);
                             changedChild.RemoveItemsSource(itemsSource);
                         }
 
@@ -1198,7 +1194,7 @@ namespace Infragistics.Controls.Maps
 
         private void InsertChildItems(FastItemsSource sender, int position, int count)
         {
-            List<OrgChartNode> ns = new List<OrgChartNode>() { Capacity = count };
+            List<OrgChartNode> newNodes = new List<OrgChartNode>() { Capacity = count };
 
             for (int i = 0; i < count; i++)
             {
@@ -1218,15 +1214,14 @@ namespace Infragistics.Controls.Maps
 
                 // Data is assigned before NodeLayout, because the NodeLayout setter raises
                 // NodeLayoutAssigned only when Data is set.
-                OrgChartNodeLayout nl = OrgChart.NodeLayoutManager.GetNodeLayout(orgChild.Data, NodeLayout, Level, ChildPropertyNamesByItemsSource[sender.ItemsSource]);
-                orgChild.NodeLayout = nl;
-                ns.Add(orgChild);
+                orgChild.NodeLayout = OrgChart.NodeLayoutManager.GetNodeLayout(orgChild.Data, NodeLayout, Level, ChildPropertyNamesByItemsSource[sender.ItemsSource]);
+                newNodes.Add(orgChild);
             }
 
             int start = GetItemsSourceStartIndex(sender);
 
             // The new nodes go after the children of the sources that are enumerated earlier.
-            ChildItems.InsertRange(start + position, ns);
+            ChildItems.InsertRange(start + position, newNodes);
 
             // Nested collections are initialized only after every new node sits in ChildItems at
             // its final index.
