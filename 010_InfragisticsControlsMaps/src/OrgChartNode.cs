@@ -1259,7 +1259,7 @@ namespace Infragistics.Controls.Maps
 
                 // Selection and the rendered element are released before the node leaves the list,
                 // while it can still be reached through its parent.
-                OrgChart.UnselectNodeHierarchicaly(node);
+                OrgChart.UnselectNodeHierarchically(node);
                 OrgChart.NodesPanel.Derender(node);
 
                 ChildItems.RemoveAt(realPosition);

@@ -144,7 +144,7 @@ namespace Infragistics.Controls.Maps
         {
             if (null == OrgChart)
                 return;
-            RemoveSettingsToVisualTree();
+            RemoveSettingsFromVisualTree();
 
             // Add Global Node Layouts
             if (OrgChart.GlobalNodeLayouts != null)
@@ -177,7 +177,7 @@ namespace Infragistics.Controls.Maps
             }
         }
 
-        internal void RemoveSettingsToVisualTree()
+        internal void RemoveSettingsFromVisualTree()
         {
             SettingsPanel.Children.Clear();
         }
@@ -620,10 +620,10 @@ namespace Infragistics.Controls.Maps
             var nodes = new List<OrgChartNode>();
             foreach (UIElement element in Children)
             {
-                var node = element as OrgChartNodeControl;
-                if (node != null && SecretItem != node)
+                var nodeControl = element as OrgChartNodeControl;
+                if (nodeControl != null && SecretItem != nodeControl)
                 {
-                    nodes.Add(node.Node);
+                    nodes.Add(nodeControl.Node);
                 }
             }
             return nodes;
@@ -645,7 +645,7 @@ namespace Infragistics.Controls.Maps
         /// </summary>
         private void DeactivateItem(OrgChartNodeControl item)
         {
-            this.OrgChart.RaiseNodeDetachedEvent(new OrgChartNodeEventArgs(item));
+            this.OrgChart.RaiseNodeControlDetachedEvent(new OrgChartNodeEventArgs(item));
 
             if (item.Node != null)
             {

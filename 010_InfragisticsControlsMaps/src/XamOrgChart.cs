@@ -884,7 +884,7 @@ namespace Infragistics.Controls.Maps
         /// Removes the node and everything below it from the selection without raising an event; the
         /// caller reports the change once it is done.
         /// </summary>
-        internal void UnselectNodeHierarchicaly(OrgChartNode node)
+        internal void UnselectNodeHierarchically(OrgChartNode node)
         {
             if (this.SelectedNodes.Contains(node))
             {
@@ -893,7 +893,7 @@ namespace Infragistics.Controls.Maps
             }
             foreach (OrgChartNode child in node.ChildItems)
             {
-                this.UnselectNodeHierarchicaly(child);
+                this.UnselectNodeHierarchically(child);
             }
         }
 
@@ -927,7 +927,7 @@ namespace Infragistics.Controls.Maps
             }
         }
 
-        internal void RaiseNodeDetachedEvent(OrgChartNodeEventArgs e)
+        internal void RaiseNodeControlDetachedEvent(OrgChartNodeEventArgs e)
         {
             EventHandler<OrgChartNodeEventArgs> handler = this.NodeControlDetached;
             if (handler != null)
