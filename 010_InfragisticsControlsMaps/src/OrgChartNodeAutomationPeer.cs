@@ -32,7 +32,7 @@ namespace Infragistics.Controls.Maps
             // so the node keeps no reference to this peer.
             if (owner != null)
             {
-                OwningNodeControl.Node.PropertyChanged += this.OwningNodeControl_PropertyChanged;
+                OwningNodeControl.Node.PropertyChanged += this.OnNodePropertyChanged;
             }
         }
 
@@ -147,7 +147,7 @@ namespace Infragistics.Controls.Maps
 
         internal void ReleaseNode(OrgChartNode node)
         {
-            node.PropertyChanged -= this.OwningNodeControl_PropertyChanged;
+            node.PropertyChanged -= this.OnNodePropertyChanged;
         }
 
         internal void RaiseExpandCollapsePropertyChangedEvent(bool newValue)
@@ -173,7 +173,7 @@ namespace Infragistics.Controls.Maps
 
         #region Event Handlers
 
-        private void OwningNodeControl_PropertyChanged(object sender, System.ComponentModel.PropertyChangedEventArgs e)
+        private void OnNodePropertyChanged(object sender, System.ComponentModel.PropertyChangedEventArgs e)
         {
             // Changes are forwarded only while the control has a parent.
             if (this.OwningNodeControl != null && this.OwningNodeControl.Parent != null)

@@ -53,23 +53,23 @@ namespace Infragistics.Controls.Maps
             // Only the root's direct children are reported here; each node's own peer reports its
             // children, so the automation tree follows the chart hierarchy. RootNode must be
             // non-null.
-            IEnumerable<OrgChartNode> nodeControls = this.XamOrgChart.RootNode.ChildNodes;
+            IEnumerable<OrgChartNode> childNodes = this.XamOrgChart.RootNode.ChildNodes;
             List<AutomationPeer> childPeers = new List<AutomationPeer>();
-            if (nodeControls != null)
+            if (childNodes != null)
             {
-                foreach (OrgChartNode nodeControl in nodeControls)
+                foreach (OrgChartNode childNode in childNodes)
                 {
                     // Nodes with no realized control have no element to wrap and are left out of
                     // the automation tree.
-                    if (nodeControl.Control != null)
+                    if (childNode.Control != null)
                     {
                         // Reuse the element's existing peer if there is one, so repeated queries
                         // hand back the same peer.
-                        AutomationPeer chartPeer = UIElementAutomationPeer.FromElement(nodeControl.Control);
-                        if (chartPeer == null)
-                            chartPeer = UIElementAutomationPeer.CreatePeerForElement(nodeControl.Control);
-                        if (chartPeer != null)
-                            childPeers.Add(chartPeer);
+                        AutomationPeer childPeer = UIElementAutomationPeer.FromElement(childNode.Control);
+                        if (childPeer == null)
+                            childPeer = UIElementAutomationPeer.CreatePeerForElement(childNode.Control);
+                        if (childPeer != null)
+                            childPeers.Add(childPeer);
                     }
                 }
             }
