@@ -43,10 +43,10 @@ namespace Infragistics.Controls.Maps
 							// Each layout key names a property on the data item; properties that
 							// are absent or not enumerable are skipped.
 							FastReflectionHelper helper = new FastReflectionHelper(false, layout.Key);
-							IEnumerable necessarySource = helper.GetPropertyValue(thisData) as IEnumerable;
-							if (necessarySource != null)
+							IEnumerable childItemsSource = helper.GetPropertyValue(thisData) as IEnumerable;
+							if (childItemsSource != null)
 							{
-								node.AddItemsSource(necessarySource, layout.Key);
+								node.AddItemsSource(childItemsSource, layout.Key);
 							}
 						}
 					}
