@@ -7,7 +7,7 @@ using System.Windows.Controls.Primitives;
 using System.Windows.Documents;
 using Infragistics.Samples.Shared.Tools;
 using Infragistics.Samples.Shared.Models;
-using ControlsPanel = Infragistics.Samples.Shared.Resources.CommonStrings;
+using CommonStrings = Infragistics.Samples.Shared.Resources.CommonStrings;
 
 namespace GarriRex.Samples.Styling
 {
@@ -33,13 +33,13 @@ namespace GarriRex.Samples.Styling
         {
             // Populate the available themes
             List<Theme> allThemes = new List<Theme>() { 
-				new Theme("IG", ControlsPanel.XW_ThemeSupport_IGTheme, new Uri("/Infragistics.Themes.IGTheme;component/IG.xamPropertyGrid.xaml", UriKind.Relative)),
-                new Theme("Default", ControlsPanel.XW_ThemeSupport_DefaultTheme, null),
-                new Theme("Office2010", ControlsPanel.XW_ThemeSupport_Office2010BlueTheme, new Uri("/Infragistics.Themes.Office2010BlueTheme;component/Office2010Blue.xamPropertyGrid.xaml", UriKind.Relative)),
-                new Theme("Office2013", ControlsPanel.XW_ThemeSupport_Office2013Theme, new Uri("/Infragistics.Themes.Office2013Theme;component/Office2013.xamPropertyGrid.xaml", UriKind.Relative)),
-                new Theme("RoyalDark", ControlsPanel.XW_ThemeSupport_RoyalDark, new Uri("/Infragistics.Themes.RoyalDarkTheme;component/RoyalDark.xamPropertyGrid.xaml", UriKind.Relative)),
-                new Theme("Metro", ControlsPanel.XW_ThemeSupport_Metro, new Uri("/Infragistics.Themes.MetroTheme;component/Metro.xamPropertyGrid.xaml", UriKind.Relative)), 
-                new Theme("MetroDark", ControlsPanel.XW_ThemeSupport_MetroDark, new Uri("/Infragistics.Themes.MetroDarkTheme;component/MetroDark.xamPropertyGrid.xaml", UriKind.Relative))
+				new Theme("IG", CommonStrings.XW_ThemeSupport_IGTheme, new Uri("/Infragistics.Themes.IGTheme;component/IG.xamPropertyGrid.xaml", UriKind.Relative)),
+                new Theme("Default", CommonStrings.XW_ThemeSupport_DefaultTheme, null),
+                new Theme("Office2010", CommonStrings.XW_ThemeSupport_Office2010BlueTheme, new Uri("/Infragistics.Themes.Office2010BlueTheme;component/Office2010Blue.xamPropertyGrid.xaml", UriKind.Relative)),
+                new Theme("Office2013", CommonStrings.XW_ThemeSupport_Office2013Theme, new Uri("/Infragistics.Themes.Office2013Theme;component/Office2013.xamPropertyGrid.xaml", UriKind.Relative)),
+                new Theme("RoyalDark", CommonStrings.XW_ThemeSupport_RoyalDark, new Uri("/Infragistics.Themes.RoyalDarkTheme;component/RoyalDark.xamPropertyGrid.xaml", UriKind.Relative)),
+                new Theme("Metro", CommonStrings.XW_ThemeSupport_Metro, new Uri("/Infragistics.Themes.MetroTheme;component/Metro.xamPropertyGrid.xaml", UriKind.Relative)), 
+                new Theme("MetroDark", CommonStrings.XW_ThemeSupport_MetroDark, new Uri("/Infragistics.Themes.MetroDarkTheme;component/MetroDark.xamPropertyGrid.xaml", UriKind.Relative))
 			};
 
             themeChangeCombo.ItemsSource = allThemes;
